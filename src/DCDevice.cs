@@ -182,4 +182,29 @@ namespace DC200
       Warning = nWarning;
     }
   }
+
+  public class InputSettings
+  {
+    [XmlAttribute("Input")]
+    public string name;
+    [XmlAttribute("ID")]
+    public int ID;
+    [XmlAttribute("Flags")]
+    public byte Flags;
+    [XmlAttribute("GroupsLower")]
+    public byte GroupsLower;
+    [XmlAttribute("GroupsUpper")]
+    public byte GroupsUpper;
+    public InputSettings()
+    {
+    }
+    public InputSettings(string sName, int nID, byte nFlags, byte nGroupsLower, byte nGroupsUpper)
+    {
+      name = sName;
+      ID = nID;
+      Flags = nFlags;
+      GroupsLower = nGroupsLower;
+      GroupsUpper = nGroupsUpper;
+    }
+  }
 }

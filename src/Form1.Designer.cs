@@ -50,6 +50,9 @@ namespace DC200
             this.tmrPoll = new System.Windows.Forms.Timer(this.components);
             this.lbInputs = new System.Windows.Forms.ListBox();
             this.cmdPollINputs = new System.Windows.Forms.Button();
+            this.cmdSend = new System.Windows.Forms.Button();
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.mnuOptions = new System.Windows.Forms.ToolStripMenuItem();
             this.ucGroups4 = new DC200.UCGroups();
             this.ucGroups3 = new DC200.UCGroups();
             this.ucGroups2 = new DC200.UCGroups();
@@ -66,6 +69,7 @@ namespace DC200
             this.groupBox1.SuspendLayout();
             this.Inputs.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numAddress)).BeginInit();
+            this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
             // gbProfile1
@@ -388,6 +392,34 @@ namespace DC200
             this.cmdPollINputs.UseVisualStyleBackColor = true;
             this.cmdPollINputs.Click += new System.EventHandler(this.cmdPollINputs_Click);
             // 
+            // cmdSend
+            // 
+            this.cmdSend.Enabled = false;
+            this.cmdSend.Location = new System.Drawing.Point(810, 635);
+            this.cmdSend.Name = "cmdSend";
+            this.cmdSend.Size = new System.Drawing.Size(75, 23);
+            this.cmdSend.TabIndex = 31;
+            this.cmdSend.Text = "Send";
+            this.cmdSend.UseVisualStyleBackColor = true;
+            this.cmdSend.Click += new System.EventHandler(this.cmdSend_Click);
+            // 
+            // menuStrip1
+            // 
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuOptions});
+            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new System.Drawing.Size(1041, 24);
+            this.menuStrip1.TabIndex = 32;
+            this.menuStrip1.Text = "menuStrip1";
+            // 
+            // mnuOptions
+            // 
+            this.mnuOptions.Name = "mnuOptions";
+            this.mnuOptions.Size = new System.Drawing.Size(61, 20);
+            this.mnuOptions.Text = "Options";
+            this.mnuOptions.Click += new System.EventHandler(this.mnuOptions_Click);
+            // 
             // ucGroups4
             // 
             this.ucGroups4.Description = "label1";
@@ -550,6 +582,8 @@ namespace DC200
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(1041, 698);
+            this.Controls.Add(this.cmdSend);
+            this.Controls.Add(this.menuStrip1);
             this.Controls.Add(this.cmdPollINputs);
             this.Controls.Add(this.lbInputs);
             this.Controls.Add(this.chkPoll);
@@ -580,6 +614,7 @@ namespace DC200
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.gbProfile1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.MainMenuStrip = this.menuStrip1;
             this.Name = "Form1";
             this.Text = "DCDALIO Editor";
             this.Load += new System.EventHandler(this.Form1_Load);
@@ -587,6 +622,8 @@ namespace DC200
             this.groupBox1.ResumeLayout(false);
             this.Inputs.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.numAddress)).EndInit();
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -637,5 +674,8 @@ namespace DC200
         private System.Windows.Forms.Timer tmrPoll;
         private System.Windows.Forms.ListBox lbInputs;
         private System.Windows.Forms.Button cmdPollINputs;
+        private System.Windows.Forms.Button cmdSend;
+        private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem mnuOptions;
     }
 }

@@ -62,6 +62,7 @@ namespace DC200
         {
             string[] cmds = Environment.GetCommandLineArgs();
             InitializeComponent();
+            cboLoop.SelectedIndex = 0;
 
             if (cmds.Length > 1)
             {
@@ -78,7 +79,6 @@ namespace DC200
             Labels();
 
             cmdSave.Enabled = false;
-            cboLoop.SelectedIndex = 0;
             cmdSendVerify.Enabled = false;
             cmdRead.Enabled = false;
             // Connect is enabled only if CheckDongle finds the dongle permits it. Read and Write
@@ -94,8 +94,7 @@ namespace DC200
         /// </summary>
         public void Labels()
         {
-            new Settings();
-            m_ZeroBased = false;
+            m_ZeroBased = new Settings().ZeroBased;
 
             ucGroups1.Labels(0, m_ZeroBased);
             ucGroups2.Labels(1, m_ZeroBased);
@@ -390,8 +389,8 @@ namespace DC200
         }
 
         /// <summary>
-        /// Returns 1 whether or not the socket call throws, so callers' checks against 1 always
-        /// pass. Only comparing read-back values detects a bad transfer. Each call blocks the UI
+        /// Returns the socket's answer: 1 only when the device answered, 0 when nothing answered or
+        /// the socket call throws. Each call blocks the UI
         /// thread for 80 ms, so one SendExtended costs at least 240 ms and one verified write
         /// attempt (five frames) at least 400 ms.
         /// </summary>
@@ -399,10 +398,10 @@ namespace DC200
         {
             byte reply;
 
-            reply = 1;
+            reply = 0;
             try
             {
-                m_NetDali.DaliSend(AddType, Address, Direct, Cmd, ref Data);
+                reply = m_NetDali.DaliSend(AddType, Address, Direct, Cmd, ref Data);
             }
             catch (Exception)
             {
@@ -480,7 +479,7 @@ namespace DC200
 
         /// <summary>
         /// Data needs three bytes because all three are logged, and the reply byte taken is
-        /// Data[1]. The return value is whatever DaliSend gives, which is always 1.
+        /// Data[1]. The return value is whatever DaliSend gives: 1 only when the device answered.
         /// </summary>
         byte GetExtended(byte Address, byte Cmd, out byte byteResult)
         {
@@ -546,7 +545,7 @@ namespace DC200
                 System.Media.SystemSounds.Beep.Play();
                 fInRetry = true;
                 nRetryCnt++;
-                if (nRetryCnt > 5)
+                if (nRetryCnt >= 5)
                 {
                     fretry = false;
                     break;
@@ -608,7 +607,7 @@ namespace DC200
                     {
                         cmdSendVerify.Enabled = true;
                         cmdRead.Enabled = true;
-                        cmdSendVerify.Enabled = true;
+                        cmdSend.Enabled = true;
                     }
                 }
             }
@@ -647,7 +646,7 @@ namespace DC200
         {
             cmdSendVerify.Enabled = false;
             cmdRead.Enabled = false;
-            cmdSendVerify.Enabled = false;
+            cmdSend.Enabled = false;
             m_NetDali.Close();
         }
 
@@ -1053,7 +1052,7 @@ namespace DC200
         private void tmrRead_Tick(object sender, EventArgs e)
         {
             m_Read = false;
-            tmrPoll.Enabled = false;
+            tmrRead.Enabled = false;
             while (!m_Read)
             {
                 byte result;
@@ -1355,7 +1354,7 @@ namespace DC200
                         System.Console.WriteLine("ReadPos=Done");
                         return;
                 }
-                if (!m_Abort) tmrPoll.Enabled = true;
+                if (!m_Abort) tmrRead.Enabled = true;
                 progressBar.Value += 1;
                 m_ReadPos++;
                 System.Console.WriteLine("ReadPos=" + m_ReadPos.ToString());
@@ -1433,6 +1432,7 @@ namespace DC200
                 // ZeroBased is written to Settings only when the dialog returns OK.
                 m_Settings.ZeroBased = m_ZeroBased;
                 m_Settings.Save();
+                Labels();
             }
 
         }
