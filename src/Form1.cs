@@ -1062,6 +1062,7 @@ namespace DC200
                         // SendExtended raises only m_Sent, so selection steps must set m_Read
                         // themselves to end the tick. Read steps get m_Read from GetExtended.
                         SendExtended(m_Address, SET_CURRENTINPUT, 0);
+                        m_CurrentInput = 1;
                         m_Read = true;
                         break;
                     case 1:
@@ -1134,6 +1135,7 @@ namespace DC200
 
                     case 12:
                         SendExtended(m_Address, SET_CURRENTINPUT, 1);
+                        m_CurrentInput = 2;
                         m_Read = true;
                         break;
                     case 13:
@@ -1206,6 +1208,7 @@ namespace DC200
 
                     case 24:
                         SendExtended(m_Address, SET_CURRENTINPUT, 2);
+                        m_CurrentInput = 3;
                         m_Read = true;
                         break;
                     case 25:
@@ -1278,6 +1281,7 @@ namespace DC200
 
                     case 36:
                         SendExtended(m_Address, SET_CURRENTINPUT, 3);
+                        m_CurrentInput = 4;
                         m_Read = true;
                         break;
                     case 37:

@@ -71,6 +71,7 @@ namespace DC200.Tests
             Reach.Click(form, "cmdRead_Click");
             Run(form, "tmrRead", "tmrRead_Tick");
             Assert.AreEqual(49, Reach.Get<ProgressBar>(form, "progressBar").Value);
+            Assert.AreEqual(4, Reach.Get<int>(form, "m_CurrentInput"), "the input the read is on");
             Assert.IsFalse(Reach.Get<Timer>(form, "tmrPoll").Enabled, "the hidden inputs poll was started");
         }
 
