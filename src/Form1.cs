@@ -51,9 +51,9 @@ namespace DC200
         /// </summary>
         private DaliSocket m_NetDali = new DaliSocket();
         /// <summary>
-        /// DCLoad leaves the loaded file open here, and DCSave closes it before writing. A
-        /// FileStream opened with FileMode.Open shares only for reading, so without this close,
-        /// saving back to the file just loaded would fail with a sharing error.
+        /// DCLoad holds the file it reads here and closes it once read. DCSave closes any stream
+        /// still held here before writing: a FileStream opened with FileMode.Open shares only for
+        /// reading, so saving back to a file still open would fail with a sharing error.
         /// </summary>
         static FileStream m_File = null;                       // file to store DC data in
         private static IPAddress GroupAddress = IPAddress.Parse("255.255.255.255");
@@ -213,9 +213,8 @@ namespace DC200
         }
 
         /// <summary>
-        /// The stream is kept in m_File and not closed, so the file stays locked against writing
-        /// until the next DCSave or process exit. If Deserialize throws, m_File still holds the
-        /// open stream.
+        /// The stream in m_File is closed once it has been read, whether or not Deserialize throws,
+        /// so the file is not left open or locked.
         /// </summary>
         public static DCDevice DCLoad(string fileName)
         {
@@ -224,9 +223,17 @@ namespace DC200
             XmlSerializer mySerializer = new XmlSerializer(typeof(DCDevice));
             // To read the file, create a FileStream.
             m_File = new FileStream(fileName, FileMode.Open);
-            // Call the Deserialize method and cast to the object type.
-            DCDevice DC = (DCDevice)mySerializer.Deserialize(m_File);
-            return DC;
+            try
+            {
+                // Call the Deserialize method and cast to the object type.
+                DCDevice DC = (DCDevice)mySerializer.Deserialize(m_File);
+                return DC;
+            }
+            finally
+            {
+                m_File.Close();
+                m_File = null;
+            }
         }
 
         private void cmdLoad_Click(object sender, EventArgs e)
@@ -452,7 +459,7 @@ namespace DC200
                 msg = "Failed to write input " + m_CurrentInput.ToString() + " ,Continue?";
                 // Answering No stops the verified write run. Yes returns false, and the run
                 // carries on with the next step.
-                if (MessageBox.Show("Write Failed", msg, MessageBoxButtons.YesNo) == DialogResult.No)
+                if (MessageBox.Show(msg, "Write Failed", MessageBoxButtons.YesNo) == DialogResult.No)
                 {
                     tmrSendVerify.Enabled = false;
                     m_Abort = true;
@@ -567,7 +574,7 @@ namespace DC200
                 msg = "Failed to read the input " + m_CurrentInput.ToString() + " ,Continue?";
                 // Answering No stops tmrRead and sets m_Abort. Yes returns 0, and the run moves to
                 // the next step with that control unchanged.
-                if (MessageBox.Show("Read Failed", msg, MessageBoxButtons.YesNo) == DialogResult.No)
+                if (MessageBox.Show(msg, "Read Failed", MessageBoxButtons.YesNo) == DialogResult.No)
                 {
                     tmrRead.Enabled = false;
                     m_Abort = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -57,6 +58,19 @@ namespace DC200.Tests
             finally
             {
                 File.Delete(path);
+            }
+        }
+
+        [Test]
+        public void TheCommandLineSetsTheIPLineAndAddress()
+        {
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + typeof(FormTests).Assembly.Location + "\" 127.0.0.1,1,20");
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            using (Process editor = Process.Start(start))
+            {
+                Assert.AreEqual("127.0.0.1,1,20", editor.StandardOutput.ReadLine());
+                editor.WaitForExit();
             }
         }
 

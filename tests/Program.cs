@@ -8,11 +8,21 @@ namespace DC200.Tests
     {
         /// <summary>
         /// Runs this assembly's tests in NUnit's console runner inside this process, so that
-        /// Environment.GetCommandLineArgs(), which Form1 reads, holds no runner arguments.
+        /// Environment.GetCommandLineArgs(), which Form1 reads, holds no runner arguments. Given the
+        /// editor's own command line instead, it opens Form1 with it and prints the IP, line and
+        /// address that the window shows.
         /// </summary>
         [STAThread]
-        static int Main()
+        static int Main(string[] args)
         {
+            if (args.Length > 0)
+            {
+                using (Form1 form = new Form1())
+                {
+                    Console.WriteLine(Reach.Get<TextBox>(form, "txtIP").Text + "," + Reach.Get<ComboBox>(form, "cboLoop").SelectedIndex + "," + Reach.Get<NumericUpDown>(form, "numAddress").Value);
+                }
+                return 0;
+            }
             return NUnit.ConsoleRunner.Runner.Main(new string[] { Assembly.GetExecutingAssembly().Location, "-nologo", "-noshadow" });
         }
     }
