@@ -52,9 +52,8 @@ namespace DC200
       set
       {
         if (value == null) return;
-        Profile[] items = (Profile[])value;
         this.listProfiles.Clear();
-        foreach (Profile item in items)
+        foreach (Profile item in value)
         {
           this.listProfiles.Add(item);
         }
@@ -80,9 +79,8 @@ namespace DC200
       set
       {
         if (value == null) return;
-        InputSettings[] items = (InputSettings[])value;
         this.listInputs.Clear();
-        foreach (InputSettings item in items)
+        foreach (InputSettings item in value)
         {
           this.listInputs.Add(item);
         }
@@ -121,9 +119,8 @@ namespace DC200
       set
       {
         if (value == null) return;
-        ProfileInput[] items = (ProfileInput[])value;
         this.listInputs.Clear();
-        foreach (ProfileInput item in items)
+        foreach (ProfileInput item in value)
         {
           this.listInputs.Add(item);
         }

@@ -20,30 +20,30 @@ namespace DC200
         /// plus 17, e.g. SET_PIR_FLAGS 235 and QUERY_PIR_FLAGS 252. VerifySetExtended is always
         /// passed a matching pair.
         /// </summary>
-        const byte SET_CURRENTINPUT = (byte)224;
-        const byte SET_PIR_PROFILE1 = (byte)225;
-        const byte SET_PIR_PROFILE2 = (byte)226;
-        const byte SET_OVERRIDE1 = (byte)227;
-        const byte SET_OVERRIDE2 = (byte)228;
-        const byte SET_WARNING1 = (byte)229;
-        const byte SET_WARNING2 = (byte)230;
-        const byte SET_COMMAND1 = (byte)231;
-        const byte SET_COMMAND2 = (byte)232;
-        const byte SET_PIR_MAPL = (byte)233;
-        const byte SET_PIR_MAPH = (byte)234;
-        const byte SET_PIR_FLAGS = (byte)235;
-        const byte QUERY_CURRENTINPUT = (byte)241;
-        const byte QUERY_PIR_PROFILE1 = (byte)242;
-        const byte QUERY_PIR_PROFILE2 = (byte)243;
-        const byte QUERY_OVERRIDE1 = (byte)244;
-        const byte QUERY_OVERRIDE2 = (byte)245;
-        const byte QUERY_WARNING1 = (byte)246;
-        const byte QUERY_WARNING2 = (byte)247;
-        const byte QUERY_COMMAND1 = (byte)248;
-        const byte QUERY_COMMAND2 = (byte)249;
-        const byte QUERY_PIR_MAPL = (byte)250;
-        const byte QUERY_PIR_MAPH = (byte)251;
-        const byte QUERY_PIR_FLAGS = (byte)252;
+        const byte SET_CURRENTINPUT = 224;
+        const byte SET_PIR_PROFILE1 = 225;
+        const byte SET_PIR_PROFILE2 = 226;
+        const byte SET_OVERRIDE1 = 227;
+        const byte SET_OVERRIDE2 = 228;
+        const byte SET_WARNING1 = 229;
+        const byte SET_WARNING2 = 230;
+        const byte SET_COMMAND1 = 231;
+        const byte SET_COMMAND2 = 232;
+        const byte SET_PIR_MAPL = 233;
+        const byte SET_PIR_MAPH = 234;
+        const byte SET_PIR_FLAGS = 235;
+        const byte QUERY_CURRENTINPUT = 241;
+        const byte QUERY_PIR_PROFILE1 = 242;
+        const byte QUERY_PIR_PROFILE2 = 243;
+        const byte QUERY_OVERRIDE1 = 244;
+        const byte QUERY_OVERRIDE2 = 245;
+        const byte QUERY_WARNING1 = 246;
+        const byte QUERY_WARNING2 = 247;
+        const byte QUERY_COMMAND1 = 248;
+        const byte QUERY_COMMAND2 = 249;
+        const byte QUERY_PIR_MAPL = 250;
+        const byte QUERY_PIR_MAPH = 251;
+        const byte QUERY_PIR_FLAGS = 252;
 
         /// <summary>
         /// One socket serves Connect and every timer. Windows Forms timers tick on the UI thread,
@@ -270,7 +270,7 @@ namespace DC200
             txtDescription.Text = DC.Description;
             txtIP.Text = DC.IP;
             cboLoop.SelectedIndex = DC.Loop;
-            numAddress.Value = (decimal)DC.Address;
+            numAddress.Value = DC.Address;
 
             ucGroups1.flags = DC.Inputs[0].Flags;
             ucGroups1.GroupLower = DC.Inputs[0].GroupsLower;
