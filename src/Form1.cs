@@ -226,8 +226,7 @@ namespace DC200
             try
             {
                 // Call the Deserialize method and cast to the object type.
-                DCDevice DC = (DCDevice)mySerializer.Deserialize(m_File);
-                return DC;
+                return (DCDevice)mySerializer.Deserialize(m_File);
             }
             finally
             {
@@ -625,11 +624,10 @@ namespace DC200
             bool fResult;
             int num;
             int j;
-            string ip = sIP;
             char[] spliton = { '.' };
             string[] fields;
 
-            fields = ip.Split(spliton);
+            fields = sIP.Split(spliton);
             if (fields.Length == 4)
             {
                 for (j = 0; j < 4; j++)
