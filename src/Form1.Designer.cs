@@ -49,7 +49,7 @@ namespace DC200
             this.chkPoll = new System.Windows.Forms.CheckBox();
             this.tmrPoll = new System.Windows.Forms.Timer(this.components);
             this.lbInputs = new System.Windows.Forms.ListBox();
-            this.cmdPollINputs = new System.Windows.Forms.Button();
+            this.cmdPollInputs = new System.Windows.Forms.Button();
             this.cmdSend = new System.Windows.Forms.Button();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.mnuOptions = new System.Windows.Forms.ToolStripMenuItem();
@@ -380,17 +380,17 @@ namespace DC200
             this.lbInputs.Size = new System.Drawing.Size(62, 485);
             this.lbInputs.TabIndex = 29;
             this.lbInputs.Visible = false;
-            this.lbInputs.DoubleClick += new System.EventHandler(this.lbInputs_DoubleClick_1);
+            this.lbInputs.DoubleClick += new System.EventHandler(this.lbInputs_DoubleClick);
             // 
-            // cmdPollINputs
+            // cmdPollInputs
             // 
-            this.cmdPollINputs.Location = new System.Drawing.Point(700, 71);
-            this.cmdPollINputs.Name = "cmdPollINputs";
-            this.cmdPollINputs.Size = new System.Drawing.Size(75, 23);
-            this.cmdPollINputs.TabIndex = 30;
-            this.cmdPollINputs.Text = "Poll inputs";
-            this.cmdPollINputs.UseVisualStyleBackColor = true;
-            this.cmdPollINputs.Click += new System.EventHandler(this.cmdPollINputs_Click);
+            this.cmdPollInputs.Location = new System.Drawing.Point(700, 71);
+            this.cmdPollInputs.Name = "cmdPollInputs";
+            this.cmdPollInputs.Size = new System.Drawing.Size(75, 23);
+            this.cmdPollInputs.TabIndex = 30;
+            this.cmdPollInputs.Text = "Poll inputs";
+            this.cmdPollInputs.UseVisualStyleBackColor = true;
+            this.cmdPollInputs.Click += new System.EventHandler(this.cmdPollInputs_Click);
             // 
             // cmdSend
             // 
@@ -584,7 +584,7 @@ namespace DC200
             this.ClientSize = new System.Drawing.Size(1041, 698);
             this.Controls.Add(this.cmdSend);
             this.Controls.Add(this.menuStrip1);
-            this.Controls.Add(this.cmdPollINputs);
+            this.Controls.Add(this.cmdPollInputs);
             this.Controls.Add(this.lbInputs);
             this.Controls.Add(this.chkPoll);
             this.Controls.Add(this.cmdSendVerify);
@@ -673,7 +673,7 @@ namespace DC200
         private System.Windows.Forms.CheckBox chkPoll;
         private System.Windows.Forms.Timer tmrPoll;
         private System.Windows.Forms.ListBox lbInputs;
-        private System.Windows.Forms.Button cmdPollINputs;
+        private System.Windows.Forms.Button cmdPollInputs;
         private System.Windows.Forms.Button cmdSend;
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem mnuOptions;

@@ -191,7 +191,7 @@ namespace DC200
         /// <summary>
         /// FileMode.Create truncates an existing file, so a save always replaces the whole file.
         /// </summary>
-        public static void DCSave(DCDevice DC, string flieName)
+        public static void DCSave(DCDevice DC, string fileName)
         {
             if (m_File != null)
             {
@@ -206,7 +206,7 @@ namespace DC200
                 }
             }
             XmlSerializer ser = new XmlSerializer(typeof(DCDevice));
-            FileStream fs = new FileStream(flieName, FileMode.Create);
+            FileStream fs = new FileStream(fileName, FileMode.Create);
 
             ser.Serialize(fs, DC);
             fs.Close();
@@ -1433,14 +1433,14 @@ namespace DC200
         private void mnuOptions_Click(object sender, EventArgs e)
         {
             frmOptions frm = new frmOptions();
-            Settings m_Settings = new Settings();
+            Settings settings = new Settings();
             frm.ZeroBased = m_ZeroBased;
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 m_ZeroBased = frm.ZeroBased;
                 // ZeroBased is written to Settings only when the dialog returns OK.
-                m_Settings.ZeroBased = m_ZeroBased;
-                m_Settings.Save();
+                settings.ZeroBased = m_ZeroBased;
+                settings.Save();
                 Labels();
             }
 
@@ -1578,7 +1578,7 @@ namespace DC200
             }
         }
 
-        private void lbInputs_DoubleClick_1(object sender, EventArgs e)
+        private void lbInputs_DoubleClick(object sender, EventArgs e)
         {
             this.lbInputs.Items.Clear();
         }
@@ -1591,7 +1591,7 @@ namespace DC200
             this.tmrWritePoll.Enabled = false;
         }
 
-        private void cmdPollINputs_Click(object sender, EventArgs e)
+        private void cmdPollInputs_Click(object sender, EventArgs e)
         {
            frmPollInputs  dlg = new frmPollInputs();
 
