@@ -50,12 +50,6 @@ namespace DC200
         /// so frames from two runs never interleave within a single DaliSend call.
         /// </summary>
         private DaliSocket m_NetDali = new DaliSocket();
-        /// <summary>
-        /// DCLoad holds the file it reads here and closes it once read. DCSave closes any stream
-        /// still held here before writing: a FileStream opened with FileMode.Open shares only for
-        /// reading, so saving back to a file still open would fail with a sharing error.
-        /// </summary>
-        static FileStream m_File = null;                       // file to store DC data in
         private static IPAddress GroupAddress = IPAddress.Parse("255.255.255.255");
         private static int GroupPort = 1235;
         public Form1()
@@ -193,18 +187,6 @@ namespace DC200
         /// </summary>
         public static void DCSave(DCDevice DC, string fileName)
         {
-            if (m_File != null)
-            {
-                try
-                {
-                    // make sure it is closed
-                    m_File.Close();
-                    m_File = null;
-                }
-                catch (Exception)
-                {
-                }
-            }
             XmlSerializer ser = new XmlSerializer(typeof(DCDevice));
             FileStream fs = new FileStream(fileName, FileMode.Create);
 
@@ -213,8 +195,8 @@ namespace DC200
         }
 
         /// <summary>
-        /// The stream in m_File is closed once it has been read, whether or not Deserialize throws,
-        /// so the file is not left open or locked.
+        /// The stream is closed once it has been read, whether or not Deserialize throws, so the
+        /// file is not left open or locked.
         /// </summary>
         public static DCDevice DCLoad(string fileName)
         {
@@ -222,16 +204,10 @@ namespace DC200
             // of object that is being deserialized.
             XmlSerializer mySerializer = new XmlSerializer(typeof(DCDevice));
             // To read the file, create a FileStream.
-            m_File = new FileStream(fileName, FileMode.Open);
-            try
+            using (FileStream file = new FileStream(fileName, FileMode.Open))
             {
                 // Call the Deserialize method and cast to the object type.
-                return (DCDevice)mySerializer.Deserialize(m_File);
-            }
-            finally
-            {
-                m_File.Close();
-                m_File = null;
+                return (DCDevice)mySerializer.Deserialize(file);
             }
         }
 
